@@ -38,7 +38,7 @@ namespace Quickfax
 	                    posted += "&Serial=" + seriale_device;
 				
 				
-				System.Net.HttpWebRequest httpWebRequest = new System.Net.HttpWebRequest(  new  System.Uri (Constants.GetAndroidDemoApi() + "?" + posted));
+				System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest) System.Net.WebRequest.Create(  new  System.Uri (Constants.GetAndroidDemoApi() + "?" + posted));
 	            httpWebRequest.Method = "GET";
 	            
 	            System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse) httpWebRequest.GetResponse();

@@ -386,6 +386,81 @@ namespace Quickfax {
 			// aapt resource value: 0x7f05000d
 			public const int widget47 = 2131034125;
 			
+			// aapt resource value: 0x7f05003b
+			public const int textviewTO = 2131034171;
+			
+			// aapt resource value: 0x7f05003c
+			public const int edittextOggetto = 2131034172;
+			
+			// aapt resource value: 0x7f05003d
+			public const int edittextMessaggio = 2131034173;
+			
+			// aapt resource value: 0x7f05003e
+			public const int but_semplice = 2131034174;
+			
+			// aapt resource value: 0x7f05003f
+			public const int button_contacts = 2131034175;
+			
+			// aapt resource value: 0x7f050040
+			public const int listview_fax = 2131034176;
+			
+			// aapt resource value: 0x7f050041
+			public const int textView_ricevuta = 2131034177;
+			
+			// aapt resource value: 0x7f050042
+			public const int button_firmat = 2131034178;
+			
+			// aapt resource value: 0x7f050043
+			public const int ACCOUNTEMAIL = 2131034179;
+			
+			// aapt resource value: 0x7f050044
+			public const int ACCOUNTPASSWORD = 2131034180;
+			
+			// aapt resource value: 0x7f050045
+			public const int BUTTON_LOGIN = 2131034181;
+			
+			// aapt resource value: 0x7f050046
+			public const int faxmittente = 2131034182;
+			
+			// aapt resource value: 0x7f050047
+			public const int TESTOFIRMA = 2131034183;
+			
+			// aapt resource value: 0x7f050048
+			public const int BUTTON_OPTIONS = 2131034184;
+			
+			// aapt resource value: 0x7f050049
+			public const int BUTTON_FATTO = 2131034185;
+			
+			// aapt resource value: 0x7f05004a
+			public const int lista_recenti = 2131034186;
+			
+			// aapt resource value: 0x7f05004b
+			public const int txtNumfax = 2131034187;
+			
+			// aapt resource value: 0x7f05004c
+			public const int testol = 2131034188;
+			
+			// aapt resource value: 0x7f05004d
+			public const int titolocontatti = 2131034189;
+			
+			// aapt resource value: 0x7f05004e
+			public const int testocontatti = 2131034190;
+			
+			// aapt resource value: 0x7f05004f
+			public const int textView4 = 2131034191;
+			
+			// aapt resource value: 0x7f050050
+			public const int textView5 = 2131034192;
+			
+			// aapt resource value: 0x7f050051
+			public const int textView6 = 2131034193;
+			
+			// aapt resource value: 0x7f050052
+			public const int textView7 = 2131034194;
+			
+			// aapt resource value: 0x7f050053
+			public const int ButtonSettingsFile = 2131034195;
+			
 			private Id() {
 			}
 		}
@@ -526,6 +601,99 @@ namespace Quickfax {
 			
 			// aapt resource value: 0x7f03002c
 			public const int ShowRicevuta_960 = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int Main640 = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int Main960 = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int Report = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int Report640 = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int Report960 = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int Report_row = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int ShowRicevuta640 = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int ShowRicevuta960 = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int settings_800 = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int settings_960 = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int settings_1220 = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int login_principale_800 = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int login_principale_960 = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int login_principale_1220 = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int login480 = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int login640 = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int login960 = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int firma_800 = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int firma_960 = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int firma_1220 = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int faxrecenti_800 = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int faxrecenti_960 = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int faxrecenti_1220 = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int faxrecentirow = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int Limiti_utilizzo_800 = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int Limiti_utilizzo_960 = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int Limiti_utilizzo_1220 = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int about_800 = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int about_960 = 2130903113;
+			
+			// aapt resource value: 0x7f03004a
+			public const int about_1220 = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int file480 = 2130903115;
 			
 			private Layout() {
 			}
