@@ -87,7 +87,7 @@ namespace Quickfax
 			    {
 			    	  guest = "G=0";
 			    }
-			    string path_ricevuta = "http://ap.jalberen.example/ricevuta-pdf2.php?"+guest+"&DOC=R"+faxid+".pdf&PIN="+here_quickfax_config.user+"&ANDROID=1";
+			    string path_ricevuta = Constants.GetServerURL("http://ap.jalberen.example/ricevuta-pdf2.php?"+guest+"&DOC=R"+faxid+".pdf&PIN="+here_quickfax_config.user+"&ANDROID=1");
 			    fax_ricevuta.LoadUrl(path_ricevuta);
 			}
 		}
