@@ -75,7 +75,18 @@ namespace Quickfax
 			file_browser.OnFileChosen += new FileBrowserAndroid.FileChoosenHandler( file_browser_OnFileChosen );
 			
 			Intent intent = new Intent(this, file_browser.Class);	
-			this.StartActivity(intent);
+			this.StartActivityForResult(intent, 1);
+		}
+		
+		// **********************************************
+		// **********************************************
+		protected override void OnActivityResult( int requestCode, Result resultCode, Intent data )
+		{
+			base.OnActivityResult( requestCode, resultCode, data );
+			if( resultCode == Result.Ok && data != null )
+			{
+				file_browser_OnFileChosen( data.Extras.GetString("file_scelto"), true );
+			}
 		}
 		
 		// **********************************************

@@ -170,18 +170,27 @@ namespace Quickfax
 		// **********************************************
 		private void button_report_Click (object sender, EventArgs e)
 		{			
+		   ReportActivity activity = new ReportActivity();
+		   Intent intent = new Intent(this, activity.Class);
+		   this.StartActivity( intent );
 		}
 				
 		// **********************************************
 		// **********************************************
 		private void button_semplice_Click( object sender, System.EventArgs e )
 		{
+			QuickfaxTesto activity = new QuickfaxTesto();
+			Intent intent = new Intent(this, activity.Class);
+			this.StartActivity( intent );
 		}
 
 		// **********************************************
 		// **********************************************
 		private void button_settings_Click(object sender, EventArgs e)
 		{			
+		    SettingsActivity activity = new SettingsActivity();
+		    Intent intent = new Intent(this, activity.Class);
+		    this.StartActivity(intent);
 		}
 		
 		// **********************************************

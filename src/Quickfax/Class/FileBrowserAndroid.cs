@@ -55,12 +55,11 @@ namespace Quickfax
 		// Delegati
 		private void button_select_file_Click(object sender, EventArgs e)
 		{
-			selected_file="ceppo.doc";
-			
 	        if (OnFileChosen!=null)
 	        {
 	          OnFileChosen(selected_file,true);
 	        }
+			RitornaFileScelto();
 			
 			Finish();
 		}
@@ -74,6 +73,16 @@ namespace Quickfax
 	        {
 	          OnFileChosen(null,false);
 	        }
+		}
+		
+		// il file scelto torna a chi ha aperto il browser
+		private void RitornaFileScelto()
+		{
+			Bundle b_file = new Bundle();
+			b_file.PutString("file_scelto", selected_file);
+			Intent risultato = new Intent();
+			risultato.PutExtras(b_file);
+			SetResult(Result.Ok, risultato);
 		}
 		
 		public String GetSelectedFile()
@@ -120,7 +129,7 @@ namespace Quickfax
 				{
 				  my_dictionary=(IDictionary<string,Object>)Lista_file.GetItemAtPosition(e.Position);
 				  filename=(string)my_dictionary["FileName"];
-				  if (filename=="./" || filename=="..")
+				  if (filename=="./" || filename==".." || Directory.Exists(filename))
 					isDirectory=true;
 				}
 
@@ -135,15 +144,12 @@ namespace Quickfax
 						else
   						if (filename=="..")						// torno a dir upper
 						{
-				  			var newdir = GetParentDir(current_dir);	// mi trovo un eventuale parent
-				  			CreaListaDir(newdir);
+				  			current_dir = GetParentDir(current_dir);	// mi trovo un eventuale parent
+				  			CreaListaDir(current_dir);
 						}
 						else
 						{	// esistono sottodir
-			    			if (current_dir!="./")						// se NON sono in root aggiungo dir ad elenco
-				  			  current_dir=current_dir+"/"+filename;
-			   			    else
-				  			  current_dir+=filename;					// in root non aggiungo "/"
+			    			current_dir="./"+filename;					// il nome ha gia' la path da root
 						  
 			    			CreaListaDir(current_dir);					// ricostruisco elenco dir e file
 						}
@@ -157,6 +163,7 @@ namespace Quickfax
 	                	{
 	          				OnFileChosen(selected_file,true);
 	        			}	
+						RitornaFileScelto();
 
 						Finish();
 					}
