@@ -36,13 +36,12 @@ namespace Quickfax.Tests
 			int[] altezze = { 600, 800, 1280 };
 			for (int i = 0; i < altezze.Length; i++)
 			{
-				Device.Reset(480, altezze[i]);
+				using var tel = new Telefono(altezze[i]);
 				Device.Launch(schermata);
 				var activity = Device.Stack.First(a => a.GetType() == schermata);
 				Assert.Equal(attesi[i], activity.LayoutName);
 				foreach (var id in viste.Split(' '))
 					Assert.Contains(activity.ContentView.All(), v => v.IdName == id);
-				Device.WaitIdle();
 			}
 		}
 	}
