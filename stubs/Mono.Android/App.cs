@@ -69,7 +69,6 @@ namespace Android.App
 	{
 		public string Title { get; protected set; } = "";
 		public string Message { get; protected set; } = "";
-		public bool IsShowing => System.Linq.Enumerable.Contains(Device.Dialogs, this);
 		public void Show() => Device.ShowDialog(this);
 		public void Dismiss() => Device.CloseDialog(this);
 	}

@@ -70,7 +70,6 @@ namespace Android.Views
 		{
 			["LinearLayout"] = () => new Android.Widget.LinearLayout(),
 			["RelativeLayout"] = () => new Android.Widget.RelativeLayout(),
-			["ScrollView"] = () => new Android.Widget.ScrollView(),
 			["TextView"] = () => new Android.Widget.TextView(),
 			["EditText"] = () => new Android.Widget.EditText(),
 			["Button"] = () => new Android.Widget.Button(),

@@ -9,7 +9,6 @@ namespace Android.Widget
 {
 	public class LinearLayout : ViewGroup { }
 	public class RelativeLayout : ViewGroup { }
-	public class ScrollView : ViewGroup { }
 
 	public class TextView : View
 	{
