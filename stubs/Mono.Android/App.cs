@@ -75,13 +75,13 @@ namespace Android.App
 
 	public class AlertDialog : Dialog
 	{
-		internal string positiveText;
-		internal EventHandler<DialogClickEventArgs> positiveHandler;
+		EventHandler<DialogClickEventArgs> positiveHandler;
 
 		protected AlertDialog() { }
 
+		public string PositiveButton { get; private set; }
+
 		/// <summary>Presses the dialog's positive button: the dialog closes and its handler runs.</summary>
-		public string PositiveButton => positiveText;
 		internal void PressPositive()
 		{
 			Dismiss();
@@ -96,7 +96,7 @@ namespace Android.App
 			public Builder SetMessage(string message) { dialog.Message = message ?? ""; return this; }
 			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
 			{
-				dialog.positiveText = text; dialog.positiveHandler = handler; return this;
+				dialog.PositiveButton = text; dialog.positiveHandler = handler; return this;
 			}
 			public AlertDialog Create() => dialog;
 		}

@@ -45,16 +45,7 @@ namespace Android.Views
 			return true;
 		}
 
-		internal View Find(int id)
-		{
-			if (Id == id) return this;
-			foreach (var child in Children)
-			{
-				var found = child.Find(id);
-				if (found != null) return found;
-			}
-			return null;
-		}
+		internal View Find(int id) => All().FirstOrDefault(v => v.Id == id);
 
 		public IEnumerable<View> All() => new[] { this }.Concat(Children.SelectMany(c => c.All()));
 	}

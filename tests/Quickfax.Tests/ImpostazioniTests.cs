@@ -108,7 +108,7 @@ namespace Quickfax.Tests
 			Assert.Equal("5", Telefono.Configurazione().max_fax_recenti);
 			Device.Ok();
 			Device.Tap("button_report");
-			Assert.True(Telefono.Attendi(() => Device.Find<ListView>("listview_fax")?.Count > 0));
+			Telefono.AttendiReport();
 			Assert.Equal(5, Device.Find<ListView>("listview_fax").Count);
 		}
 

@@ -87,7 +87,7 @@ namespace Quickfax.Tests
 			tel.Invia("mario@example.it", "3331234567", "Terzo");
 			Telefono.Salva(c => c.max_fax_recenti = "2");
 			Device.Tap("button_report");
-			Assert.True(Telefono.Attendi(() => Device.Find<Android.Widget.ListView>("listview_fax")?.Count > 0));
+			Telefono.AttendiReport();
 			Assert.Equal(new[] { "Errore nella spedizione", "Spedita 1 pagina" }, Telefono.Righe("listview_fax", "testo_spedito"));
 			Assert.Equal(new[] { "3331234567", "0622222222" }, Telefono.Righe("listview_fax", "faxto"));
 		}
@@ -108,11 +108,11 @@ namespace Quickfax.Tests
 			tel.Accedi();
 			tel.Invia("mario@example.it", "0611111111", "Contratto");
 			Device.Tap("button_report");
-			Assert.True(Telefono.Attendi(() => Device.Find<Android.Widget.ListView>("listview_fax")?.Count > 0));
+			Telefono.AttendiReport();
 			Device.Item("listview_fax", 0);
 			Assert.IsType<ShowRicevutaActivity>(Device.Top);
-			Assert.True(Telefono.Attendi(() => Device.Find<WebView>("textView_ricevuta").PageText.Contains("Oggetto: Contratto")));
-			Assert.True(Telefono.Attendi(() => !Device.Busy));
+			Assert.True(Device.WaitFor(() => Device.Find<WebView>("textView_ricevuta").PageText.Contains("Oggetto: Contratto")));
+			Assert.True(Device.WaitFor(() => !Device.Busy));
 			Assert.Contains("Esito: Spedito", Device.Find<WebView>("textView_ricevuta").PageText);
 		}
 

@@ -75,7 +75,9 @@ namespace Quickfax.Tests
 			return Enumerable.Range(0, list.Count).Select(i => ((TextView)list.GetChildAt(i).All().First(v => v.IdName == vista)).Text).ToArray();
 		}
 
-		public static bool Attendi(Func<bool> condizione) => Device.WaitFor(condizione);
+		/// <summary>Waits for the report's rows, fetched from the service in the background.</summary>
+		public static void AttendiReport() =>
+			Assert.True(Device.WaitFor(() => Device.Find<ListView>("listview_fax")?.Count > 0), "il report non mostra righe");
 
 		/// <summary>A fax sent to the service from elsewhere, as another client would.</summary>
 		public void Invia(string email, string fax, string titolo)
