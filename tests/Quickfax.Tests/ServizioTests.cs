@@ -53,19 +53,19 @@ namespace Quickfax.Tests
 			tel.Accedi();
 			Telefono.Salva(c => c.firma = "Mario Rossi");
 			Device.Type("textviewTO", "0698765432");
-			Device.Type("edittextOggetto", "Preventivo");
-			Device.Type("edittextMessaggio", "Buongiorno");
+			Device.Type("edittextOggetto", "Preventivo & sconto");
+			Device.Type("edittextMessaggio", "Perché 10+5=15% in più");
 			Device.Tap("bt_invia");
 			Telefono.Dialogo("INVIO RIUSCITO");
 			var fax = Assert.Single(tel.Server.Faxes);
-			Assert.Equal(("0698765432", "Preventivo", "Buongiorno\n\nMario Rossi", "0612345678"), (fax.To, fax.Subject, fax.Body, fax.Sender));
+			Assert.Equal(("0698765432", "Preventivo & sconto", "Perché 10+5=15% in più\n\nMario Rossi", "0612345678"), (fax.To, fax.Subject, fax.Body, fax.Sender));
 			Assert.All(new[] { "textviewTO", "edittextOggetto", "edittextMessaggio" }, id => Assert.Equal("", Device.Find<Android.Widget.EditText>(id).Text));
 			Device.Ok();
 			Assert.IsType<ReportActivity>(Device.Top);
 		}
 
 		[Fact]
-		public void J3_CampiMancantiInUnSoloAvviso()
+		public void J3_CampiMancantiEInvioRifiutato()
 		{
 			using var tel = new Telefono();
 			tel.Accedi();
@@ -75,6 +75,17 @@ namespace Quickfax.Tests
 			Assert.Equal("SPECIFICA DESTINATARIO! SPECIFICA L'OGGETTO! SPECIFICA IL CORPO DEL FAX!", avviso.Message);
 			Assert.Single(Device.Dialogs);
 			Assert.Equal(richieste, tel.Server.Requests.Count);
+			Device.Ok();
+
+			// la password salvata non vale piu' per il servizio
+			Telefono.Salva(c => c.password = "cambiata");
+			Device.Type("textviewTO", "0698765432");
+			Device.Type("edittextOggetto", "Ordine");
+			Device.Type("edittextMessaggio", "Confermo");
+			Device.Tap("bt_invia");
+			Telefono.Dialogo("Errore spedizione - -Err 01");
+			Assert.Empty(tel.Server.Faxes);
+			Assert.Equal("Confermo", Device.Find<Android.Widget.EditText>("edittextMessaggio").Text);
 		}
 
 		[Fact]

@@ -179,14 +179,14 @@ namespace Quickfax
 	        {
     	        
 				DESTINATARIO = FAX;
-				string PostString = "EMAIL="+EMAIL;
-				PostString = PostString + "&PASSWORD="+PASSWORD;
-				PostString = PostString + "&USER="+USER;
-				PostString = PostString + "&CORPO="+CORPO;
-				PostString = PostString + "&FAX="+FAX;
-				PostString = PostString + "&MITTENTE="+MITTENTE;
-				PostString = PostString + "&TITOLO="+TITOLO;
-				PostString = PostString + "&DESTINATARIO="+DESTINATARIO;
+				string PostString = "EMAIL="+System.Uri.EscapeDataString(EMAIL);
+				PostString = PostString + "&PASSWORD="+System.Uri.EscapeDataString(PASSWORD);
+				PostString = PostString + "&USER="+System.Uri.EscapeDataString(USER);
+				PostString = PostString + "&CORPO="+System.Uri.EscapeDataString(CORPO);
+				PostString = PostString + "&FAX="+System.Uri.EscapeDataString(FAX);
+				PostString = PostString + "&MITTENTE="+System.Uri.EscapeDataString(MITTENTE);
+				PostString = PostString + "&TITOLO="+System.Uri.EscapeDataString(TITOLO);
+				PostString = PostString + "&DESTINATARIO="+System.Uri.EscapeDataString(DESTINATARIO);
 				PostString = PostString + "&IS_IPHONE="+IS_IPHONE;
 				PostString = PostString + "&INVIATO="+INVIATO;
 				PostString = PostString + "&menu="+menu;		
@@ -195,7 +195,7 @@ namespace Quickfax
 				HttpWebRequest WebReq = (HttpWebRequest)WebRequest.Create(Constants.GetJalberenSendQuickfaxTextURL());
 				WebReq.Method = "POST";
 				WebReq.ProtocolVersion = HttpVersion.Version10;
-				Byte[] PostData = Encoding.ASCII.GetBytes(PostString);
+				Byte[] PostData = Encoding.UTF8.GetBytes(PostString);
 
 				WebReq.ContentType = "application/x-www-form-urlencoded";
 				WebReq.ContentLength = PostData.Length;
@@ -210,6 +210,8 @@ namespace Quickfax
 				sr.Dispose();
 				//Close the Response stream
 				WebResp.Close();
+				if (XmlResult.StartsWith("-Err"))
+					throw new Exception(XmlResult);
 				
 				invio_riuscito = true;
 		}
@@ -420,14 +422,14 @@ namespace Quickfax
 	            {
 	            	
 	            DESTINATARIO = FAX;
-				string PostString = "EMAIL="+EMAIL;
-				PostString = PostString + "&PASSWORD="+PASSWORD;
-				PostString = PostString + "&USER="+USER;
-				PostString = PostString + "&CORPO="+CORPO;
-				PostString = PostString + "&FAX="+FAX;
-				PostString = PostString + "&MITTENTE="+MITTENTE;
-				PostString = PostString + "&TITOLO="+TITOLO;
-				PostString = PostString + "&DESTINATARIO="+DESTINATARIO;
+				string PostString = "EMAIL="+System.Uri.EscapeDataString(EMAIL);
+				PostString = PostString + "&PASSWORD="+System.Uri.EscapeDataString(PASSWORD);
+				PostString = PostString + "&USER="+System.Uri.EscapeDataString(USER);
+				PostString = PostString + "&CORPO="+System.Uri.EscapeDataString(CORPO);
+				PostString = PostString + "&FAX="+System.Uri.EscapeDataString(FAX);
+				PostString = PostString + "&MITTENTE="+System.Uri.EscapeDataString(MITTENTE);
+				PostString = PostString + "&TITOLO="+System.Uri.EscapeDataString(TITOLO);
+				PostString = PostString + "&DESTINATARIO="+System.Uri.EscapeDataString(DESTINATARIO);
 				PostString = PostString + "&IS_IPHONE="+IS_IPHONE;
 				PostString = PostString + "&INVIATO="+INVIATO;
 				PostString = PostString + "&menu="+menu;		
@@ -441,6 +443,8 @@ namespace Quickfax
 				sr.Dispose();
 				//Close the Response stream
 				WebResp.Close();
+				if (XmlResult.StartsWith("-Err"))
+					throw new Exception(XmlResult);
 				
 				invioRiuscito = true;
 		    }
