@@ -107,7 +107,7 @@ namespace Quickfax.Tests
 		public void J5_ListaVuota()
 		{
 			using var tel = new Telefono();
-			tel.Accedi("anna@example.it");
+			tel.Accedi("anna@example.it", "se&gre+ta#1");
 			Device.Tap("button_report");
 			Telefono.Dialogo("La tua lista fax inviati e' vuota");
 		}

@@ -14,7 +14,7 @@ namespace Quickfax.Tests
 		public readonly Server Server = new Server(new[]
 		{
 			Account.Parse("mario@example.it:segreta:0612345678:GRATIS"),
-			Account.Parse("anna@example.it:segreta:0698765432:GRATIS"),
+			Account.Parse("anna@example.it:se&gre+ta#1:0698765432:GRATIS"),
 			Account.Parse("pro@example.it:segreta:0655555555:BUSINESS"),
 		});
 
@@ -42,11 +42,11 @@ namespace Quickfax.Tests
 		}
 
 		/// <summary>The first login, as a new user makes it: the app starts, the login screen comes up.</summary>
-		public void Accedi(string email = "mario@example.it")
+		public void Accedi(string email = "mario@example.it", string password = Password)
 		{
 			Device.Launch(typeof(QuickfaxTesto));
 			Device.Type("ACCOUNTEMAIL", email);
-			Device.Type("ACCOUNTPASSWORD", Password);
+			Device.Type("ACCOUNTPASSWORD", password);
 			Device.Tap("BUTTON_LOGIN");
 			Dialogo("Grazie!");
 			Device.Ok();

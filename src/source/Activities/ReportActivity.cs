@@ -156,8 +156,8 @@ namespace Quickfax
                         
                         try
                         {
-                            string PostString = "EMAIL="+EMAIL;
-                            PostString = PostString + "&PASSWORD="+PASSWORD;
+                            string PostString = "EMAIL="+System.Uri.EscapeDataString(EMAIL);
+                            PostString = PostString + "&PASSWORD="+System.Uri.EscapeDataString(PASSWORD);
 		                    
 		                    HttpWebRequest WebReq = (HttpWebRequest)WebRequest.Create(Constants.GetJalberenReportURL()+"?"+PostString);
 		                    HttpWebResponse WebResp = (HttpWebResponse)WebReq.GetResponse();
