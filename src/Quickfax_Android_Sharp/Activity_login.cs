@@ -398,7 +398,7 @@ namespace Quickfax
 					); 			
 				}
 			}		
-			else
+			else if( http_error )
 			{
 				RunOnUiThread
 				(

@@ -59,6 +59,13 @@ namespace Quickfax.Tests
 			Assert.Equal("0612345678", mittente.Text);
 			Assert.False(mittente.Enabled);
 
+			Device.Type("password", "sbagliata");
+			Device.Tap("button_login");
+			Telefono.Dialogo("password errate");
+			Device.WaitIdle();
+			Assert.Single(Device.Dialogs);
+			Device.Ok();
+
 			Device.Tap("button_logout");
 			Assert.All(new[] { "email", "password", "faxmittente" }, id => Assert.Equal("", Device.Find<EditText>(id).Text));
 			Assert.Equal("", Telefono.Configurazione().email);

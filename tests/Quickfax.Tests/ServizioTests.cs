@@ -43,6 +43,8 @@ namespace Quickfax.Tests
 			Device.Type("ACCOUNTPASSWORD", "sbagliata");
 			Device.Tap("BUTTON_LOGIN");
 			Telefono.Dialogo("password errate");
+			Device.WaitIdle();
+			Assert.Single(Device.Dialogs);
 			Assert.Equal("", Telefono.Configurazione().email);
 		}
 

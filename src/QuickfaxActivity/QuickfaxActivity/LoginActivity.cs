@@ -60,7 +60,6 @@ namespace Quickfax
 			{
 				base.OnCreate( bundle );
 
-				base.OnCreate (bundle);
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
@@ -271,7 +270,7 @@ namespace Quickfax
 					this.RunOnUiThread(() => CrossThreadMessagE("ERRORE",errori,false ));						
 				}
 			}
-			else
+			else if(accessorete==false)
 			{
 				this.RunOnUiThread(() => CrossThreadMessagE("ERRORE","Errore nella connessione al server, riprovare piu' tardi",false ));						
 			}
