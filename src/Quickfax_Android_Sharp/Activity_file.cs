@@ -53,7 +53,7 @@ namespace Quickfax
 		// **********************************************
 		private void button_semplice_Click( object sender, System.EventArgs e )
 		{			
-			QuickfaxFile activity = new QuickfaxFile();
+			QuickfaxTesto activity = new QuickfaxTesto();
 			Intent intent = new Intent(this, activity.Class);
 			this.StartActivity( intent );
 		}					

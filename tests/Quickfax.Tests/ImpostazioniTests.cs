@@ -148,6 +148,9 @@ namespace Quickfax.Tests
 				Device.Tap("button_close_filebrowser");
 				Assert.IsType<QuickfaxFile>(Device.Top);
 				Assert.Equal("docs/lettere/lettera.txt", Device.Find<Button>("bt_file_scelto").Text);
+
+				Device.Tap("button_semplice");
+				Assert.Contains(Device.Stack, a => a is QuickfaxTesto);
 			}
 			finally
 			{
