@@ -25,7 +25,7 @@ namespace Quickfax
 		
 		public static string GetJalberenSendQuickfaxTextURL()
 		{
-			return GetServerURL("http://www.fax-service.example/secure/ap_gratis.php");
+			return GetServerURL("https://www.fax-service.example/secure/ap_gratis.php");
 		}
 		
 		// con QUICKFAX_SERVER (es. http://127.0.0.1:8080) cambio schema e host dell'indirizzo

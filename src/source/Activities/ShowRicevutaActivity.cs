@@ -61,7 +61,7 @@ namespace Quickfax
 			prog_dialog = new ProgressDialog(this);
             prog_dialog.SetCancelable(true);
             prog_dialog = ProgressDialog.Show(this, "ATTENDERE", "Caricamento ricevuta in corso...");
-            ThreadPool.QueueUserWorkItem(o => LeggiRicevuta());
+            RunOnUiThread(() => LeggiRicevuta());
 		}
 		
 		private void LeggiRicevuta()
