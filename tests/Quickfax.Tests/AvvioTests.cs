@@ -9,7 +9,7 @@ namespace Quickfax.Tests
 		static void AccountSalvato() => Telefono.Salva(c => { c.email = "mario@example.it"; c.password = Telefono.Password; c.user = "0612345678"; });
 
 		[Fact]
-		public void J1_SenzaAccountSiApreIlLogin()
+		public void SenzaAccountSiApreIlLogin()
 		{
 			Device.Reset();
 			Device.Launch(typeof(QuickfaxTesto));
@@ -22,7 +22,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J4_DestinatarioDallaRubrica()
+		public void DestinatarioDallaRubrica()
 		{
 			Device.Reset();
 			Device.Contacts.Add(("Studio Bianchi", "+39 (02) 1234-5678"));

@@ -22,7 +22,7 @@ namespace Quickfax.Tests
 		[InlineData("button_about", typeof(AboutActivity))]
 		[InlineData("button_report", typeof(ReportActivity))]
 		[InlineData("button_semplice", typeof(QuickfaxTesto))]
-		public void J7_OgniPulsanteApreLaSuaSchermata(string pulsante, Type schermata)
+		public void OgniPulsanteApreLaSuaSchermata(string pulsante, Type schermata)
 		{
 			using var tel = new Telefono();
 			ApriImpostazioni(tel);
@@ -31,7 +31,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J7_LeSchedeDellAccount()
+		public void LeSchedeDellAccount()
 		{
 			using var tel = new Telefono();
 			ApriImpostazioni(tel);
@@ -48,7 +48,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J8_AccountGratuitoELogout()
+		public void AccountGratuitoELogout()
 		{
 			using var tel = new Telefono();
 			ApriImpostazioni(tel);
@@ -73,7 +73,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J8_MittenteDiUnAccountAPagamento()
+		public void MittenteDiUnAccountAPagamento()
 		{
 			using var tel = new Telefono();
 			ApriImpostazioni(tel, "pro@example.it");
@@ -86,7 +86,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J9_LaFirmaChiudeIlFax()
+		public void LaFirmaChiudeIlFax()
 		{
 			using var tel = new Telefono();
 			ApriImpostazioni(tel);
@@ -103,7 +103,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J10_CinqueFaxRecenti()
+		public void CinqueFaxRecenti()
 		{
 			using var tel = new Telefono();
 			for (int i = 1; i <= 6; i++)
@@ -120,7 +120,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J13_SceltaDiUnFile()
+		public void SceltaDiUnFile()
 		{
 			string radice = Directory.CreateTempSubdirectory().FullName, prima = Directory.GetCurrentDirectory();
 			Directory.CreateDirectory(Path.Combine(radice, "docs", "lettere"));

@@ -8,7 +8,7 @@ namespace Quickfax.Tests
 	public class ServizioTests
 	{
 		[Fact]
-		public void J2_PrimoAccessoSalvaLConfigurazione()
+		public void PrimoAccessoSalvaLConfigurazione()
 		{
 			using var tel = new Telefono();
 			Device.Launch(typeof(QuickfaxTesto));
@@ -26,7 +26,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J2_AccessoRifiutato()
+		public void AccessoRifiutato()
 		{
 			using var tel = new Telefono();
 			Device.Launch(typeof(LoginPrincipale));
@@ -49,7 +49,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J3_InviaUnFaxConLaFirma()
+		public void InviaUnFaxConLaFirma()
 		{
 			using var tel = new Telefono();
 			tel.Accedi();
@@ -67,7 +67,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J3_CampiMancantiEInvioRifiutato()
+		public void CampiMancantiEInvioRifiutato()
 		{
 			using var tel = new Telefono();
 			tel.Accedi();
@@ -91,7 +91,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J5_ReportDalPiuRecenteEntroIlMassimo()
+		public void ReportDalPiuRecenteEntroIlMassimo()
 		{
 			using var tel = new Telefono();
 			tel.Accedi();
@@ -106,7 +106,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J5_ListaVuota()
+		public void ListaVuota()
 		{
 			using var tel = new Telefono();
 			tel.Accedi("anna@example.it", "se&gre+ta#1");
@@ -115,7 +115,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J6_RicevutaDiUnFaxSpedito()
+		public void RicevutaDiUnFaxSpedito()
 		{
 			using var tel = new Telefono();
 			tel.Accedi();
@@ -130,7 +130,7 @@ namespace Quickfax.Tests
 		}
 
 		[Fact]
-		public void J14_LaDemoERifiutata()
+		public void LaDemoERifiutata()
 		{
 			using var tel = new Telefono();
 			Assert.False(new AndroidDemoCheck().CheckDemo("SERIALE42"));
