@@ -56,7 +56,6 @@ namespace Quickfax
 			
 			Android.Views.Display display = WindowManager.DefaultDisplay;
 			int height = display.Height;
-            int width  = display.Width;		
 			
 			if (height >= Constants.Get960Display())
 			{
@@ -69,15 +68,6 @@ namespace Quickfax
 				SetContentView (Resource.Layout.Main);				
 			}
 
-			string telephone_number_string = "android_id";
-			string telephone_number_string2 = System.Guid.NewGuid().ToString();
-			
-			int screenWidth = Resources.DisplayMetrics.WidthPixels;
-			int screenHeight = Resources.DisplayMetrics.HeightPixels;
-			int desityPixels = (int)(Resources.DisplayMetrics.Density);
-			int actualWidth = screenWidth * (desityPixels / 160);
-			int actualHeight = screenHeight * (desityPixels / 160);
-			
 			Button bt_invia = FindViewById<Button>(Resource.Id.bt_invia);
            bt_invia.Click+= new EventHandler(bt_invia_Click);
            Button but_semplice = FindViewById<Button>(Resource.Id.but_semplice);
@@ -96,7 +86,7 @@ namespace Quickfax
            CheckLoggato();
 		}
 
-        private void CrossThreadMessagE(string titolo, string testo, bool termina_activity)
+        private void CrossThreadMessage(string titolo, string testo, bool termina_activity)
         {
             msg_cross_thread = new MessageBox();
             if (termina_activity)
@@ -111,7 +101,6 @@ namespace Quickfax
             bool check = CheckLogin.Check(ref errori,ref quickfax_config,BaseContext);
             if (!check)
             {
-                LoginPrincipale intent_2 = new LoginPrincipale();
                 Intent i_2 = new Intent(this, typeof(LoginPrincipale));
                 StartActivity(i_2);
             }
@@ -132,7 +121,6 @@ namespace Quickfax
         {
            try
            {
-				ReportActivity intent_1 = new ReportActivity();
            	   	Intent i_1 = new Intent(this, typeof(ReportActivity));
                 StartActivity(i_1);   
 
@@ -153,14 +141,13 @@ namespace Quickfax
         
         private void bt_invia_Click(object sender, EventArgs e)
         {
-           CheclFaxData();
+           CheckFaxData();
         }
         
         private void button_settings_Click(object sender, EventArgs e)
         {
             try
            	{
-                    SettingsActivity intent_1 = new SettingsActivity();
            	   	Intent i_1 = new Intent(this, typeof(SettingsActivity));
                 StartActivity(i_1);                
            	}
@@ -223,7 +210,7 @@ namespace Quickfax
             {
                 err = err+" - "+ex.Message;
             }
-            RunOnUiThread(()=>CrossThreadMessagE("ERRORE", err, false));
+            RunOnUiThread(()=>CrossThreadMessage("ERRORE", err, false));
 	    }
 	    catch (Exception ex)
 	    {
@@ -233,14 +220,14 @@ namespace Quickfax
             {
                 err = err + " - " + ex.Message;
             }
-            RunOnUiThread(()=>CrossThreadMessagE("ERRORE", err, false));
+            RunOnUiThread(()=>CrossThreadMessage("ERRORE", err, false));
 	    }
 	    
 	    if (invio_riuscito)
         {
 	        RunOnUiThread(()=>SvuotaCampi());
             StopProgressDialog();
-            RunOnUiThread(()=>CrossThreadMessagE("INVIO RIUSCITO","Il tuo fax e' stato inviato",true));
+            RunOnUiThread(()=>CrossThreadMessage("INVIO RIUSCITO","Il tuo fax e' stato inviato",true));
         }
         else
         {
@@ -264,7 +251,7 @@ namespace Quickfax
         }
     }
 	
-	private void CheclFaxData()
+	private void CheckFaxData()
 	{
 	    string errori = "";
 	    string errori_config = "";
@@ -349,7 +336,6 @@ namespace Quickfax
     
     private void MessageBoxFaxSpedito()
     {
-        ReportActivity intent_report = new ReportActivity();
         Intent i_report = new Intent(this, typeof(ReportActivity));
         StartActivity(i_report);
     }
@@ -476,7 +462,6 @@ namespace Quickfax
     	        	edit_corpo.Text = "";
     	        }
     	        Finish();
-    	        ReportActivity intent_report = new ReportActivity();
                 Intent i_report = new Intent(this, typeof(ReportActivity));
                 StartActivity(i_report);
             }
@@ -526,15 +511,15 @@ namespace Quickfax
             phone_return = phone_return.Replace(")","");
             if (!string.IsNullOrEmpty(phone_return))
             {
-                string telephone_number_string2 = "";
-                for (int[] i = {0}; i[0] < (phone_return.Length); i[0]++)
+                string solo_cifre = "";
+                for (int i = 0; i < phone_return.Length; i++)
                 {
-                    if (isdigit(phone_return[i[0]]))
+                    if (isdigit(phone_return[i]))
                     {
-                       telephone_number_string2 = telephone_number_string2+phone_return[i[0]];
+                       solo_cifre = solo_cifre+phone_return[i];
                     }
                 }
-                phone_return = telephone_number_string2;
+                phone_return = solo_cifre;
             }
         }
         
@@ -558,9 +543,9 @@ namespace Quickfax
                                     if(!string.IsNullOrEmpty(phone_number))
                                     {
                                            phone_number = PulisciNumero(phone_number);
-                                           EditText coorTitle = FindViewById<EditText>(Resource.Id.textviewTO);
-                                           if (coorTitle != null)
-                                                 coorTitle.Text = phone_number;
+                                           EditText fax_to = FindViewById<EditText>(Resource.Id.textviewTO);
+                                           if (fax_to != null)
+                                                 fax_to.Text = phone_number;
                                     }
                          }
                 }
