@@ -45,14 +45,13 @@ namespace Quickfax
 			RequestWindowFeature(Android.Views.WindowFeatures.NoTitle);
 						
 			Android.Views.Display display = WindowManager.DefaultDisplay;
-			int w = (int)display.Height;
-			int h = (int)display.Width;
+			int height = display.Height;
 			
-			if( w >= Constants.Get960Display() )
+			if( height >= Constants.Get960Display() )
 			{
 				SetContentView (Resource.Layout.login960);				
 			}
-			else if( w < Constants.Get960Display() && w >= Constants.Get640Display() )
+			else if( height < Constants.Get960Display() && height >= Constants.Get640Display() )
 			{				
 				SetContentView (Resource.Layout.login640);			
 			}
@@ -67,8 +66,8 @@ namespace Quickfax
 			Button button_semplice = FindViewById<Button>(Resource.Id.button_semplice);		
 			button_semplice.Click += new EventHandler(button_semplice_Click);
 			
-			Button button_avanzato = FindViewById<Button>(Resource.Id.button_report);		
-			button_avanzato.Click += new EventHandler(button_report_Click);
+			Button button_report = FindViewById<Button>(Resource.Id.button_report);		
+			button_report.Click += new EventHandler(button_report_Click);
 			
 			Button button_settings = FindViewById<Button>(Resource.Id.button_settings);		
 			button_settings.Click += new EventHandler(button_settings_Click);			
@@ -195,12 +194,12 @@ namespace Quickfax
 		
 		// **********************************************
 		// **********************************************
-		private void CrossThreadMessagE( string titolo, string testo, bool termina_activity )
+		private void CrossThreadMessage( string titolo, string testo, bool termina_activity )
 		{
 			msg_cross_thread = new MessageBox();												
 			
 			if( termina_activity )
-			{ msg_cross_thread.onOK += new MessageBox.OkPressedHandler(OKMEssaggioAccountAttivo); }
+			{ msg_cross_thread.onOK += new MessageBox.OkPressedHandler(OKMessaggioAccountAttivo); }
 			
 			msg_cross_thread.ShowMessage( titolo, testo, this );			
 		}
@@ -260,9 +259,6 @@ namespace Quickfax
 			
 			try
 			{								
-				string mine_type = "text/html";	
-				string encoding = "UTF-8";	
-				
 				string parametri = "EMAIL=" + Uri.EscapeDataString( edit_email.Text ); 
 				parametri = parametri + "&PASSWORD=" + Uri.EscapeDataString( edit_password.Text );			
 				
@@ -282,7 +278,7 @@ namespace Quickfax
 						(
 							() =>	
 							{
-								CrossThreadMessagE( "ERRORE", "Username o password errate! Verifica di esserti prima registrato sul sito www.jalberen.com", false  );							
+								CrossThreadMessage( "ERRORE", "Username o password errate! Verifica di esserti prima registrato sul sito www.jalberen.com", false  );							
 							}
 						); 		
 					}
@@ -294,7 +290,7 @@ namespace Quickfax
 						(
 							() =>	
 							{
-								CrossThreadMessagE( "ERRORE", content, false );								
+								CrossThreadMessage( "ERRORE", content, false );								
 							}
 						); 						
 					}
@@ -325,7 +321,7 @@ namespace Quickfax
 					(
 						() =>												
 						{
-							CrossThreadMessagE( "ERRORE","Eccezione: " + err_msg, false );
+							CrossThreadMessage( "ERRORE","Eccezione: " + err_msg, false );
 						}
 					); 	
 				}
@@ -345,7 +341,7 @@ namespace Quickfax
 					(
 						() =>												
 						{
-							CrossThreadMessagE( "ERRORE","Eccezione: " + err_msg, false );
+							CrossThreadMessage( "ERRORE","Eccezione: " + err_msg, false );
 						}
 					); 												
 				}
@@ -381,7 +377,7 @@ namespace Quickfax
 					(
 						() =>												
 						{
-							CrossThreadMessagE( "", "Grazie! I dati inseriti sono corretti ed il tuo account e' stato attivato",true );
+							CrossThreadMessage( "", "Grazie! I dati inseriti sono corretti ed il tuo account e' stato attivato",true );
 						}
 					); 												
 				}
@@ -393,7 +389,7 @@ namespace Quickfax
 					(
 						() =>												
 						{
-							CrossThreadMessagE( "ERRORE", errori, false );
+							CrossThreadMessage( "ERRORE", errori, false );
 						}
 					); 			
 				}
@@ -404,7 +400,7 @@ namespace Quickfax
 				(
 					() =>												
 					{
-						CrossThreadMessagE( "ERRORE", "Errore nella connessione al server, riprovare piu' tardi", false );
+						CrossThreadMessage( "ERRORE", "Errore nella connessione al server, riprovare piu' tardi", false );
 					}
 				); 								
 			}
@@ -424,7 +420,7 @@ namespace Quickfax
 		
 		// ***************************************************
 		// ***************************************************
-		private void OKMEssaggioAccountAttivo()
+		private void OKMessaggioAccountAttivo()
 		{
 			if( quickfax_config == null )
 			{

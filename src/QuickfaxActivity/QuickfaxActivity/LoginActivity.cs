@@ -63,7 +63,6 @@ namespace Quickfax
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 
@@ -89,8 +88,6 @@ namespace Quickfax
 		void button_login_Click (object sender,EventArgs e)
 		{
 			//facciamo verifiche in locale
-			string errori="";
-			string val_ritorno="";
 			
 			
 		
@@ -136,14 +133,14 @@ namespace Quickfax
 			
 		}
 		
-		private void CrossThreadMessagE(string titolo, string testo,bool termina_activity)
+		private void CrossThreadMessage(string titolo, string testo,bool termina_activity)
 		{
 			
 			this.msg_cross_thread = new MessageBox();
 			if(termina_activity==true)
 			{
 				
-				msg_cross_thread.onOK+= new MessageBox.OkPressedHandler (OKMEssaggioAccountAttivo);
+				msg_cross_thread.onOK+= new MessageBox.OkPressedHandler (OKMessaggioAccountAttivo);
 				
 			}
 			
@@ -164,10 +161,6 @@ namespace Quickfax
 
 			try
 			{
-					string mt="text/html";
-						
-				string charSet="UTF-8";
-			
 				
 				string posted=  "EMAIL=" + System.Uri.EscapeDataString(edit_email.Text);
 				posted+=	"&PASSWORD=" + System.Uri.EscapeDataString(edit_password.Text);
@@ -187,12 +180,12 @@ namespace Quickfax
 					{
 						this.StopProgressDialog();	
 						
-						this.RunOnUiThread(() => CrossThreadMessagE("ERRORE","Use rname o password errate! Verifica di esserti prima registrato sul sito www.fax-service.example",false ));					
+						this.RunOnUiThread(() => CrossThreadMessage("ERRORE","Username o password errate! Verifica di esserti prima registrato sul sito www.fax-service.example",false ));					
 					} 
 					else 
 					{
 						this.StopProgressDialog();						
-						this.RunOnUiThread(() => CrossThreadMessagE("ERRORE",results,false ));							
+						this.RunOnUiThread(() => CrossThreadMessage("ERRORE",results,false ));							
 					}
 					
 					trycatch=true;
@@ -220,7 +213,7 @@ namespace Quickfax
 						err_msg=aex.Message;
 					}			
 					
-					this.RunOnUiThread(() => CrossThreadMessagE("ERRORE","Eccezione: "+ err_msg,false ));						
+					this.RunOnUiThread(() => CrossThreadMessage("ERRORE","Eccezione: "+ err_msg,false ));						
 				}
 				
 			}
@@ -237,7 +230,7 @@ namespace Quickfax
 						err_msg=ex.Message;
 					}			
 					
-					this.RunOnUiThread(() => CrossThreadMessagE("ERRORE","Eccezione: "+ err_msg,false ));						
+					this.RunOnUiThread(() => CrossThreadMessage("ERRORE","Eccezione: "+ err_msg,false ));						
 				}
 				
 			}
@@ -262,17 +255,17 @@ namespace Quickfax
 				{
 				
 				this.StopProgressDialog();						
-				this.RunOnUiThread(() => CrossThreadMessagE("","Grazie! I dati inseriti sono corretti ed il tuo account e' stato attivato",true ));
+				this.RunOnUiThread(() => CrossThreadMessage("","Grazie! I dati inseriti sono corretti ed il tuo account e' stato attivato",true ));
 				}
 				else
 				{
 					this.StopProgressDialog();						
-					this.RunOnUiThread(() => CrossThreadMessagE("ERRORE",errori,false ));						
+					this.RunOnUiThread(() => CrossThreadMessage("ERRORE",errori,false ));						
 				}
 			}
 			else if(accessorete==false)
 			{
-				this.RunOnUiThread(() => CrossThreadMessagE("ERRORE","Errore nella connessione al server, riprovare piu' tardi",false ));						
+				this.RunOnUiThread(() => CrossThreadMessage("ERRORE","Errore nella connessione al server, riprovare piu' tardi",false ));						
 			}
 			
 		}
@@ -288,7 +281,7 @@ namespace Quickfax
 			
 		}
 
-			private void OKMEssaggioAccountAttivo()
+			private void OKMessaggioAccountAttivo()
 			{
 				this.Finish ();
 			}
