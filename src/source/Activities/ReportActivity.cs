@@ -34,7 +34,6 @@ namespace Quickfax
 			
 			Android.Views.Display display = WindowManager.DefaultDisplay;
 			int height = display.Height;
-            int width  = display.Width;		
 			
 			if (height >= Constants.Get960Display())
 			{
@@ -68,7 +67,6 @@ namespace Quickfax
                 result = CheckLogin.Check(ref errori,ref quickfax_config,BaseContext);
                 if (!result)
                 {
-                    LoginPrincipale intent_2 = new LoginPrincipale();
                     Intent i_2 = new Intent(this, typeof(LoginPrincipale));
                     StartActivity(i_2);
                 }
@@ -96,7 +94,6 @@ namespace Quickfax
                 string fax_faxid = "";
                 string fax_stato = "";
                 
-                View view_control = e.View;
                 if (e.View.GetType() == typeof(RelativeLayout))
                 {
                         result_report = (IDictionary<string, object>)ListFax.GetItemAtPosition(e.Position);
@@ -107,7 +104,6 @@ namespace Quickfax
 
                 if ((fax_stato == "S") || (fax_stato == "E"))
                 {
-                    ShowRicevutaActivity settings_ricevuta = new ShowRicevutaActivity();
                     if (!string.IsNullOrEmpty(fax_url))
                     {
                         Intent i_ricevuta = new Intent(this, typeof(ShowRicevutaActivity));
@@ -120,7 +116,7 @@ namespace Quickfax
                 }
             }
             
-            private void CrossThreadMessagE(string titolo, string testo, bool termina_activity)
+            private void CrossThreadMessage(string titolo, string testo, bool termina_activity)
             {
                 msg_cross_thread = new MessageBox();
                 if (termina_activity)
@@ -137,7 +133,6 @@ namespace Quickfax
         private void button_settings_Click(object sender, EventArgs e)
         {
 		Finish();
-                    SettingsActivity intent_1 = new SettingsActivity();
            	   	Intent i_1 = new Intent(this, typeof(SettingsActivity));
                 StartActivity(i_1);                
         }
@@ -148,12 +143,6 @@ namespace Quickfax
                 {
                         string EMAIL = quickfax_config.email;
                         string PASSWORD = quickfax_config.password;
-                        string USER = quickfax_config.user;
-                        
-                        string IS_IPHONE = "1";
-                        
-                        string menu = "arc";
-                        
                         try
                         {
                             string PostString = "EMAIL="+System.Uri.EscapeDataString(EMAIL);
@@ -172,7 +161,7 @@ namespace Quickfax
 		                        if(XmlResult.StartsWith("-Err")==true)
 		                        {
 		                            StopProgressDialog();
-		                            RunOnUiThread(()=>CrossThreadMessagE("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err1",false));
+		                            RunOnUiThread(()=>CrossThreadMessage("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err1",false));
 		                        }
 		                        else
 		                        {
@@ -184,7 +173,7 @@ namespace Quickfax
                                         if (report.Report_item==null)
                                         {
                                             StopProgressDialog();
-                                            RunOnUiThread(()=>CrossThreadMessagE("", "La tua lista fax inviati e' vuota",false));
+                                            RunOnUiThread(()=>CrossThreadMessage("", "La tua lista fax inviati e' vuota",false));
                                         }
                                         else
                                         {
@@ -204,12 +193,12 @@ namespace Quickfax
                                             }
                                         }
                                         
-                                        IList<IDictionary<string, object>> mSchedule = report.BuildList(Convert.ToInt32(quickfax_config.max_fax_recenti));
+                                        IList<IDictionary<string, object>> lista_fax = report.BuildList(Convert.ToInt32(quickfax_config.max_fax_recenti));
 
-                                        if (mSchedule != null)
+                                        if (lista_fax != null)
                                         {
                                             SimpleAdapter fax_adapter;
-                                            fax_adapter = new SimpleAdapter(this, mSchedule, Resource.Layout.Report_row, report.GetStringFormat(), report.GetIDFormat());
+                                            fax_adapter = new SimpleAdapter(this, lista_fax, Resource.Layout.Report_row, report.GetStringFormat(), report.GetIDFormat());
                                             RunOnUiThread(()=>ListFax.Adapter = fax_adapter);
                                             if(ListFax != null)
                                             {
@@ -223,12 +212,12 @@ namespace Quickfax
 		            catch (Android.Util.AndroidException ex)
 		            {
                             StopProgressDialog();
-                            RunOnUiThread(()=>CrossThreadMessagE("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err3",false));
+                            RunOnUiThread(()=>CrossThreadMessage("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err3",false));
 		            }
 		            catch (Exception ex)
 		            {
                             StopProgressDialog();
-                            RunOnUiThread(()=>CrossThreadMessagE("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err3",false));
+                            RunOnUiThread(()=>CrossThreadMessage("ERRORE", "Impossibile caricare la lista fax dal server jalberen.example. Err3",false));
 		            }
                 }
                 StopProgressDialog();    

@@ -42,7 +42,6 @@ namespace Quickfax
 			
 			Android.Views.Display display = WindowManager.DefaultDisplay;
 			int height = display.Height;
-            int width  = display.Width;		
 			
 			if (height >= Constants.Get960Display())
 			{
@@ -66,9 +65,9 @@ namespace Quickfax
 		
 		private void LeggiRicevuta()
 		{
-           	QuickfaxConfig here_quickfax_config = new QuickfaxConfig();
+           	QuickfaxConfig quickfax_config = new QuickfaxConfig();
            	string errori = "";
-           	here_quickfax_config.Load(ref errori,BaseContext);
+           	quickfax_config.Load(ref errori,BaseContext);
            	
 		    WebClientRicevuta my_web_client = new WebClientRicevuta();
 		    my_web_client.SetProgress(prog_dialog);
@@ -79,7 +78,7 @@ namespace Quickfax
 			{
 			    fax_ricevuta.Settings.JavaScriptEnabled = true;
 			    string guest = "";
-			    if (here_quickfax_config.accountType == "GRATIS")
+			    if (quickfax_config.accountType == "GRATIS")
 			    {
                           guest = "G=1";
 			    }
@@ -87,7 +86,7 @@ namespace Quickfax
 			    {
 			    	  guest = "G=0";
 			    }
-			    string path_ricevuta = Constants.GetServerURL("http://ap.jalberen.example/ricevuta-pdf2.php?"+guest+"&DOC=R"+faxid+".pdf&PIN="+here_quickfax_config.user+"&ANDROID=1");
+			    string path_ricevuta = Constants.GetServerURL("http://ap.jalberen.example/ricevuta-pdf2.php?"+guest+"&DOC=R"+faxid+".pdf&PIN="+quickfax_config.user+"&ANDROID=1");
 			    fax_ricevuta.LoadUrl(path_ricevuta);
 			}
 		}
