@@ -29,7 +29,6 @@ namespace Quickfax
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 

@@ -35,7 +35,6 @@ namespace Quickfax
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 
@@ -132,11 +131,9 @@ namespace Quickfax
 			{
 				if(Lista_recenti!=null) 
 				{
-					long selecteditemid = e.Id;
 					
 					try
 					{		
-						bool trovato=false;
 
 							
 						IDictionary<string,Object> m=null;
@@ -148,7 +145,6 @@ namespace Quickfax
 							
 							m = (IDictionary<String,Object>) Lista_recenti.GetItemAtPosition(e.Position);
 				
-							String testoniente = (String)m["testo"];
 							num_fax_recenti = (String)m["Num"];
 							
 							MessageBox messaggio = new MessageBox();

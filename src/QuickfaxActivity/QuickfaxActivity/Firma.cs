@@ -26,11 +26,9 @@ namespace Quickfax
 			{
 				base.OnCreate( bundle );
 				RequestWindowFeature( WindowFeatures.NoTitle );
-				SetContentView (Resource.Layout.firma_800);
 				
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 
@@ -47,8 +45,8 @@ namespace Quickfax
 				}				
 
 				
-				Button button_mail = FindViewById<Button>(Resource.Id.BUTTON_OPTIONS);
-				button_mail.Click += new EventHandler(button_opzioni_Click);
+				Button button_opzioni = FindViewById<Button>(Resource.Id.BUTTON_OPTIONS);
+				button_opzioni.Click += new EventHandler(button_opzioni_Click);
 				Button button_fine = FindViewById<Button>(Resource.Id.BUTTON_FATTO);
 				button_fine.Click += new EventHandler(button_fine_Click);
 				

@@ -29,7 +29,6 @@ namespace Quickfax
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 
@@ -47,8 +46,8 @@ namespace Quickfax
 
 				TextView titolo = FindViewById<TextView>(Resource.Id.titolo);
 				TextView testo = FindViewById<TextView>(Resource.Id.testol);
-				TextView titolocontact = FindViewById<TextView>(Resource.Id.titolocontatti);
-				TextView testotontact = FindViewById<TextView>(Resource.Id.testocontatti);
+				TextView titolocontatti = FindViewById<TextView>(Resource.Id.titolocontatti);
+				TextView testocontatti = FindViewById<TextView>(Resource.Id.testocontatti);
 			
 				titolo.Text="Invia fax gratis in tutta Italia!";
 				
@@ -57,12 +56,12 @@ namespace Quickfax
 				testo.Text+="Se invii una email dopo le 20, il tuo fax sarà inviato la mattina seguente dalle 8 in poi.";
 				testo.Text+="Un account gratuito ti permette di spedire un massimo di 100 fax al mese e 10 fax al giorno; i documenti allegati non devono superare i 700 K di dimensione e 5 pagine di lunghezza\n\n";
 				
-				titolocontact.Text="Hai bisogno di aiuto?";
-				testotontact.Text="Chiamaci o scrivici un'email se hai bisogno di assistenza:\n\n";
-				testotontact.Text+="Telefono: 000 000000\n";
-				testotontact.Text+="Fax: 000 0000000\n";
-				testotontact.Text+="email: info@fax-service.example\n";
-				testotontact.Text+="\nOppure visita il nostro sito web per maggiori informazioni";
+				titolocontatti.Text="Hai bisogno di aiuto?";
+				testocontatti.Text="Chiamaci o scrivici un'email se hai bisogno di assistenza:\n\n";
+				testocontatti.Text+="Telefono: 000 000000\n";
+				testocontatti.Text+="Fax: 000 0000000\n";
+				testocontatti.Text+="email: info@fax-service.example\n";
+				testocontatti.Text+="\nOppure visita il nostro sito web per maggiori informazioni";
 				Button button_opzioni = FindViewById<Button>(Resource.Id.BUTTON_OPTIONS);
 				button_opzioni.Click += new EventHandler(button_opzioni_Click);
 			}

@@ -108,7 +108,7 @@ namespace Quickfax
 				
 				esito=true;
 
-				if(string.IsNullOrEmpty (this.user)==true || string.IsNullOrEmpty (this.user)==true ||  string.IsNullOrEmpty (this.password)==true)
+				if(string.IsNullOrEmpty (this.user)==true ||  string.IsNullOrEmpty (this.password)==true)
 				{
 					esito=false;
 				}				

@@ -51,7 +51,6 @@ namespace Quickfax
 				RequestWindowFeature( WindowFeatures.NoTitle );
 				Display display = WindowManager.DefaultDisplay;
 				int screenHeight = display.Height;
-				int screenWidth = display.Width;
 				
 				
 				if (screenHeight >= Constants.Get960Display ()) 
@@ -108,23 +107,23 @@ namespace Quickfax
 			}	
 			void button_firmat_Click (object sender,EventArgs e)
 			{
-				FirmaActivity Activity = new FirmaActivity ();
-				Intent intent = new Intent (this, Activity.Class);
+				FirmaActivity activity = new FirmaActivity ();
+				Intent intent = new Intent (this, activity.Class);
 				StartActivity (intent);
 			}	
 			
 			void button_limiti_utilizzo_Click (object sender,EventArgs e)
 			{
-				LimitiUtilizzoActivity Activity = new LimitiUtilizzoActivity ();
-				Intent intent = new Intent (this, Activity.Class);
+				LimitiUtilizzoActivity activity = new LimitiUtilizzoActivity ();
+				Intent intent = new Intent (this, activity.Class);
 				StartActivity (intent);
 			}	
 			
 			
 			void button_about_Click (object sender,EventArgs e)
 			{
-				AboutActivity Activity = new AboutActivity ();
-				Intent intent = new Intent (this, Activity.Class);
+				AboutActivity activity = new AboutActivity ();
+				Intent intent = new Intent (this, activity.Class);
 				StartActivity (intent);
 			}				
 			
