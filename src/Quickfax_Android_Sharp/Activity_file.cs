@@ -33,8 +33,8 @@ namespace Quickfax
 			Button button_semplice = FindViewById<Button>(Resource.Id.button_semplice);		
 			button_semplice.Click += new EventHandler(button_semplice_Click);
 			
-			Button button_avanzato = FindViewById<Button>(Resource.Id.button_report);		
-			button_avanzato.Click += new EventHandler(button_report_Click);
+			Button button_report = FindViewById<Button>(Resource.Id.button_report);		
+			button_report.Click += new EventHandler(button_report_Click);
 			
 			Button button_settings = FindViewById<Button>(Resource.Id.ButtonSettingsFile);
 			button_settings.Click += new EventHandler(settings_button_Click);			
@@ -72,7 +72,7 @@ namespace Quickfax
 		private void bt_file_scelto_Click( object sender, System.EventArgs e )
 		{						
 			FileBrowserAndroid file_browser = new FileBrowserAndroid(  );		
-			file_browser.OnFileChosen += new FileBrowserAndroid.FileChoosenHandler( file_browser_OnFileChosen );
+			file_browser.OnFileChosen += new FileBrowserAndroid.FileChosenHandler( file_browser_OnFileChosen );
 			
 			Intent intent = new Intent(this, file_browser.Class);	
 			this.StartActivityForResult(intent, 1);
@@ -91,9 +91,9 @@ namespace Quickfax
 		
 		// **********************************************
 		// **********************************************
-		private void file_browser_OnFileChosen( string path, bool choosen )
+		private void file_browser_OnFileChosen( string path, bool chosen )
 		{
-			if( !choosen )
+			if( !chosen )
 			{
 				return;
 			}

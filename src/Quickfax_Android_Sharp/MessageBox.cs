@@ -27,14 +27,14 @@ namespace Quickfax
 	    // *************************************************
 	    public delegate void OkPressedHandler();
 		
-		private OkPressedHandler OnY;
+		private OkPressedHandler gestore_ok;
 			
 		// *************************************************
 	    // *************************************************
 	    public event OkPressedHandler onOK
 	    {
-		    add { OnY+=value;	    }
-		    remove { OnY-=value;    }
+		    add { gestore_ok+=value;	    }
+		    remove { gestore_ok-=value;    }
 	    }		
 		
 		// *********************************************************
@@ -48,9 +48,9 @@ namespace Quickfax
 			
 			alert.SetPositiveButton("OK", (e, o) => 
 			{					
-				if( OnY!=null )
+				if( gestore_ok!=null )
 				{
-					OnY();
+					gestore_ok();
 				}
 			}); 
 				

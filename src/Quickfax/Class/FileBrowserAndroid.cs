@@ -23,8 +23,8 @@ namespace Quickfax
 	public class FileBrowserAndroid : Activity
 	{
 		// Declaro delegato per String del file scelto
-		public delegate void FileChoosenHandler(String path,Boolean choosen);	// da pathFile e se Scelto
-		public event FileChoosenHandler OnFileChosen;
+		public delegate void FileChosenHandler(String path,Boolean chosen);	// da pathFile e se Scelto
+		public event FileChosenHandler OnFileChosen;
 		
 		private ListView		Lista_file			= null;     // Lista file manu evento
 		

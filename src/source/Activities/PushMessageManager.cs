@@ -17,8 +17,6 @@ namespace Quickfax
     {
         public static bool Check(ref string errori, ref QuickfaxConfig quickfax_config, Context cc)
         {
-            bool result = false;
-            bool check_result = true;
             errori = "";
 
             bool err_check = true;
