@@ -361,8 +361,6 @@ namespace Quickfax
             bool invioRiuscito = false;
             string IS_IPHONE = "1";
             
-            string LAYOUT1 = "Informale.pdf";
-            
             EditText fax_to = FindViewById<EditText>(Resource.Id.textviewTO);
             if (!string.IsNullOrEmpty(fax_to.Text.ToString()))
             {
